@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public interface AnimatorParameter<T> {
+	T Value { get; set; }
+}

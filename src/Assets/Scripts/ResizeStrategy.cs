@@ -1,0 +1,6 @@
+public enum ResizeStrategy {
+	Fit,
+	Cover,
+	Stretch,
+	None
+}

@@ -1,0 +1,6 @@
+public enum Result {
+	Miss,
+	Spare,
+	Simple,
+	Strike
+}

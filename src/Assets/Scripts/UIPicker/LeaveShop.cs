@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class LeaveShop : MonoBehaviour {
+	public void Leave() {
+		Application.LoadLevel(GoToShop.PreviousScene);
+	}
+}

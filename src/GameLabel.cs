@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace UnJect {
+	public enum EventSource {
+		All, Local, Global
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class CollisionLayerThreshold : Threshold {
+
+    public string Layer;
+
+    public override void PerformAction(BallLogic ball) {
+        int layer = LayerMask.NameToLayer(Layer);
+        ball.gameObject.layer = layer;
+    }
+}

@@ -1,0 +1,4 @@
+public interface IPromise<T> {
+	bool HasValue { get; }
+	T Value { get; }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface IPurchasable {
+	void Purchase();
+	bool CanBePurchased { get; }
+}
