@@ -1,0 +1,6 @@
+public static class ArrayExtensions {
+
+    public static T Random<T>(this T[] array) {
+        return array[UnityEngine.Random.Range(0, array.Length)];
+    }
+}

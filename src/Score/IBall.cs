@@ -1,0 +1,5 @@
+namespace Score {
+
+    public interface IBall {
+    }
+}
