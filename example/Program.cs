@@ -13,12 +13,7 @@ public static class Play {
         }
         var aims = args.Skip(1).Select(a => float.Parse(a, CultureInfo.InvariantCulture)).ToArray();
         Scenes.Start();
-        PrintButtons();
-        Click(Object.FindObjectsOfType<BowlingLevelButton>().First(b => b.Level == level));
-        PrintButtons();
-        Click(Object.FindObjectOfType<DefaultBallSelectButton>());
-        PrintButtons();
-        Click(Object.FindObjectOfType<DefaultPinSelectButton>());
+        Choose(level);
         Console.WriteLine(Application.loadedLevelName + ": " + level);
         for (var i = 0; Object.FindObjectOfType<Finish>() == null; i++) {
             Bowl(aims[Math.Min(i, aims.Length - 1)]);
@@ -42,6 +37,15 @@ public static class Play {
         Click(Object.FindObjectOfType<LeaveShop>());
         Console.WriteLine("back to " + Application.loadedLevelName);
         return 0;
+    }
+
+    public static void Choose(Skins.Level level) {
+        PrintButtons();
+        Click(Object.FindObjectsOfType<BowlingLevelButton>().First(b => b.Level == level));
+        PrintButtons();
+        Click(Object.FindObjectOfType<DefaultBallSelectButton>());
+        PrintButtons();
+        Click(Object.FindObjectOfType<DefaultPinSelectButton>());
     }
 
     static void PrintButtons() {

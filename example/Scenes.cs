@@ -9,7 +9,7 @@ public static class Scenes {
     public static readonly Skins.Pin[] ShopPins = Enum.GetValues<Skins.Pin>().Skip(3).ToArray();
 
     static Scenes() {
-        Host.SetScreen(600, 1000);
+        Host.SetScreen(640, 960);
         Host.AddScene("Select Level", SelectLevel);
         Host.AddScene("Select Ball", SelectBall);
         Host.AddScene("Select Pin", SelectPin);
@@ -34,7 +34,7 @@ public static class Scenes {
     }
 
     static void SelectPin() {
-        Add<DefaultPinSelectButton>("Default Pin");
+        Add<DefaultPinSelectButton>("Default Pin").GetComponent<UI2DSprite>().SetDimensions(50, 50);
         foreach (var pin in ShopPins)
             Add<PinSelectButton>(pin + " Pin").Item = pin;
     }
