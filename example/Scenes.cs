@@ -40,7 +40,7 @@ public static class Scenes {
     }
 
     static void Game() {
-        var camera = Add<CameraResize>("Main Camera", null, 0, 0);
+        var camera = Add<CameraResize>("Main Camera");
         camera.transform.position = new Vector3(0, 0, -10);
         Add<AddBling>("Skin Loader");
         Add<LevelBGM>("BGM").audio.loop = true;
@@ -122,8 +122,9 @@ public static class Scenes {
                 var pin = Skinned("Pin", "Pin", pinsRow.transform, (column - row / 2f) * 0.6f, 0, 0.4f, 0.4f);
                 pin.AddComponent<Collider2D>();
                 pin.AddComponent<Rigidbody2D>().isKinematic = true;
-                pin.AddComponent<Pin>().Column = column;
-                pin.GetComponent<Pin>().FlightSpeed = 4;
+                var p = pin.AddComponent<Pin>();
+                p.Column = column;
+                p.FlightSpeed = 4;
             }
         }
         return pins;

@@ -72,6 +72,11 @@ public class JobTests {
         var start = bat.transform.position.x;
         var eyes = (SpriteRenderer)Find<Eyes>().renderer;
         Play.Until(() => bat.transform.position.x != start && eyes.color.a > 0);
+        var music = BGM.instance;
+        Application.LoadLevel("Game");
+        Host.Frame();
+        Assert.Same(music, BGM.instance);
+        Assert.True(music.audio.isPlaying);
         Application.LoadLevel("Select Level");
         Host.Frame();
         Assert.True(BGM.instance == null);

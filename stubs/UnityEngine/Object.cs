@@ -63,8 +63,7 @@ namespace UnityEngine {
         }
 
         static object CopyValue(object value, Dictionary<Object, Object> map) {
-            var obj = value as Object;
-            if (!ReferenceEquals(obj, null))
+            if (value is Object obj)
                 return map.TryGetValue(obj, out var copy) ? copy : obj;
             if (value is Array array) {
                 var items = (Array)array.Clone();
