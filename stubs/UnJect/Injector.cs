@@ -37,9 +37,13 @@ namespace UnJect {
                 found = FindObjectsOfType(type);
             else
                 return;
+            if (!f.FieldType.IsArray) {
+                f.SetValue(c, found.FirstOrDefault());
+                return;
+            }
             var items = Array.CreateInstance(type, found.Length);
             Array.Copy(found, items, found.Length);
-            f.SetValue(c, f.FieldType.IsArray ? items : found.FirstOrDefault());
+            f.SetValue(c, items);
         }
     }
 }
